@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reactive;
 using System.Threading.Tasks;
+using DeepL.Models.DocTrans;
 using DeepL.Models.DocumentTranslation;
 using DeepL.Models.DocumentTranslation.Formality;
 using DeepL.Models.DocumentTranslation.Pdf;
@@ -48,8 +49,8 @@ namespace DeepL.Models.OptionsHandling
 
     public interface ISavedDocumentTranslationsHandling
     {
-        Task<List<Document>> LoadSavedDocumentsAsync();
-        Task SaveDocumentsAsync(List<Document> documents);
+        Task<List<SavedDocumentTranslation>> LoadSavedDocumentsAsync();
+        Task SaveDocumentsAsync(List<SavedDocumentTranslation> documents);
     }
 
     public interface IUserPreferencesHandling
