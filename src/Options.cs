@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reactive;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
@@ -11,13 +12,16 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.Json.Serialization;
+using System.Threading.Tasks;
 using DeepL.Models.DocTrans;
 using DeepL.Models.DocumentTranslation.Formality;
 using DeepL.Models.DocumentTranslation.Pdf;
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.Theming;
+using DeepL.Utilities;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Native;
+using ZeroInstall.Model;
 
 namespace DeepL.Models.OptionsHandling;
 
@@ -29,8 +33,16 @@ public class Options : IDisposable, IGeneralPreferencesHandling, IDialogConfigur
     IWindowConfigurationHandling, IInstancePreferencesHandling, IAccountPreferencesHandling,
     IVoiceInstallationHandling, ICefConfigurationHandling, IShortcutPreferencesHandling, IShortcutStatusChanger,
     IReadDeveloperOptions, ISetDeveloperOptions, IUserConfigurationHandling, IHiddenMenuConfigurationHandling,
-    IUserPreferencesHandling
+    IUserPreferencesHandling, IUserProxyHandling, IPersistedInputHandling, IMigrationEvents, IProcessBlacklistHandling,
+    IInstallerHandling, IAppConfigurationHandling, ISavedDocumentTranslationsHandling, IBrowserConfigurationHandling,
+    IFeaturesModalPageConfigurationHandling
 {
+    const string UpdatedFromVersion = nameof(UpdatedFromVersion);
+    const string UpdatedToVersion = nameof(UpdatedToVersion);
+    const string SavedDocumentTranslations = nameof(SavedDocumentTranslations);
+    const string BrowserConfiguration = nameof(BrowserConfiguration);
+    const string VisitedFeaturesModalPageIdentifiers = nameof(VisitedFeaturesModalPageIdentifiers);
+
     static readonly JsonSerializerOptions JsonOptions = new()
     {
         WriteIndented = true,
@@ -49,6 +61,8 @@ public class Options : IDisposable, IGeneralPreferencesHandling, IDialogConfigur
     readonly Subject<Unit> quickyChanges;
     readonly Subject<Unit> developerOptionsChanges;
     readonly Subject<bool> shortcutStatusChanges;
+    readonly Subject<Unit> proxyChanges;
+    readonly MigrationEvents migrationEvents;
 
     /// <summary>
     /// Opens the settings file at the given path; a missing file is an empty store.
@@ -66,6 +80,9 @@ public class Options : IDisposable, IGeneralPreferencesHandling, IDialogConfigur
         quickyChanges = new Subject<Unit>().DisposeLaterBy(disposables);
         developerOptionsChanges = new Subject<Unit>().DisposeLaterBy(disposables);
         shortcutStatusChanges = new Subject<bool>().DisposeLaterBy(disposables);
+        proxyChanges = new Subject<Unit>().DisposeLaterBy(disposables);
+        migrationEvents = new MigrationEvents(disposables);
+        PersistedInput = new PersistedInput(this);
     }
 
     public void Dispose() => disposables.Dispose();
@@ -357,4 +374,116 @@ public class Options : IDisposable, IGeneralPreferencesHandling, IDialogConfigur
         values.Clear();
         Save();
     }
+
+    #region Proxy
+
+    public IObservable<Unit> ObserveChange => proxyChanges.AsObservable();
+    public bool UseProxy { get => Get<bool>(); set => Set(value, proxyChanges); }
+    public ProxyProtocolScheme ProtocolScheme { get => Get<ProxyProtocolScheme>(); set => Set(value, proxyChanges); }
+    public string Host { get => Get<string>(); set => Set(value, proxyChanges); }
+    public int Port { get => Get<int>(); set => Set(value, proxyChanges); }
+
+    #endregion
+
+    #region Persisted input and migration events
+
+    /// <summary>
+    /// The input whose changes are persisted in this store.
+    /// </summary>
+    public IPersistedInput PersistedInput { get; }
+
+    public string SsoIdentityProvider => Get<string>();
+
+    public void Persist(IPersistedInput persistedInput) =>
+        Set(persistedInput.SsoIdentityProvider, name: nameof(SsoIdentityProvider));
+
+    public IObservable<MigrationEvent> ObserveMigrationEvents => migrationEvents.ObserveMigrationEvents;
+    public void ReportMigrationEvent(MigrationEvent migrationEvent) => migrationEvents.ReportMigrationEvent(migrationEvent);
+
+    #endregion
+
+    #region Process blacklist
+
+    public IReadOnlyList<ProcessInfo> ProcessBlacklist => Get<List<ProcessInfo>>() ?? [];
+    public bool IsProcessBlacklisted(ProcessInfo processInfo) => ProcessBlacklist.Contains(processInfo);
+
+    public bool AddProcessToBlacklist(ProcessInfo processInfo) =>
+        !IsProcessBlacklisted(processInfo) && Set(ProcessBlacklist.Append(processInfo), name: nameof(ProcessBlacklist));
+
+    public bool RemoveProcessToBlacklist(ProcessInfo processInfo) =>
+        IsProcessBlacklisted(processInfo)
+        && Set(ProcessBlacklist.Where(process => process != processInfo), name: nameof(ProcessBlacklist));
+
+    public void ClearBlacklist() => Remove(nameof(ProcessBlacklist));
+
+    #endregion
+
+    #region Update versions
+
+    public void SaveUpdatedVersion(ImplementationVersion from, ImplementationVersion to) =>
+        StoreUpdatedVersions(from.ToString(), to.ToString());
+
+    public void SaveUpdatedVersion(Version from, Version to) => StoreUpdatedVersions(from.ToString(), to.ToString());
+
+    public (ImplementationVersion from, ImplementationVersion to) GetAndClearUpdatedVersions()
+    {
+        var (from, to) = TakeUpdatedVersions();
+        return (new ImplementationVersion(from), new ImplementationVersion(to));
+    }
+
+    (Version? from, Version? to) IAppConfigurationHandling.GetAndClearUpdatedVersions()
+    {
+        var (from, to) = TakeUpdatedVersions();
+        return (Version.TryParse(from, out var fromVersion) ? fromVersion : null,
+            Version.TryParse(to, out var toVersion) ? toVersion : null);
+    }
+
+    void StoreUpdatedVersions(string from, string to)
+    {
+        if (Store(UpdatedFromVersion, from) | Store(UpdatedToVersion, to))
+        {
+            Save();
+        }
+    }
+
+    (string from, string to) TakeUpdatedVersions()
+    {
+        var versions = (Get<string>(UpdatedFromVersion), Get<string>(UpdatedToVersion));
+        Remove(UpdatedFromVersion, UpdatedToVersion);
+        return versions;
+    }
+
+    #endregion
+
+    #region Saved translations, browser values, visited pages
+
+    public Task<List<SavedDocumentTranslation>> LoadSavedDocumentsAsync() =>
+        Task.FromResult(Get<List<SavedDocumentTranslation>>(SavedDocumentTranslations) ?? []);
+
+    public Task SaveDocumentsAsync(List<SavedDocumentTranslation> documents)
+    {
+        Set(documents, name: SavedDocumentTranslations);
+        return Task.CompletedTask;
+    }
+
+    ImmutableDictionary<string, string> BrowserValues =>
+        Get<ImmutableDictionary<string, string>>(BrowserConfiguration) ?? ImmutableDictionary<string, string>.Empty;
+
+    public void Save(string key, string value) => Set(BrowserValues.SetItem(key, value), name: BrowserConfiguration);
+    public string Load(string key) => BrowserValues.GetValueOrDefault(key)!;
+    public void Delete(string key) => Set(BrowserValues.Remove(key), name: BrowserConfiguration);
+    public bool Exists(string key) => BrowserValues.ContainsKey(key);
+
+    int[] VisitedPages => Get<int[]>(VisitedFeaturesModalPageIdentifiers) ?? [];
+
+    public void AddVisitedFeaturesModalPageIdentifer(int identifier) =>
+        Set(VisitedPages.Union([identifier]).ToArray(), name: VisitedFeaturesModalPageIdentifiers);
+
+    public void RemoveVisitedFeaturesModalPageIdentifier(int identifier) =>
+        Set(VisitedPages.Except([identifier]).ToArray(), name: VisitedFeaturesModalPageIdentifiers);
+
+    public bool IsFeaturesModalPageIdentifierVisited(int identifier) => VisitedPages.Contains(identifier);
+    public void ClearVisitedFeaturesModelPageIdentifiers() => Remove(VisitedFeaturesModalPageIdentifiers);
+
+    #endregion
 }

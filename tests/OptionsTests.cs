@@ -3,9 +3,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reactive;
+using System.Threading.Tasks;
+using DeepL.Models.DocumentTranslation;
+using DeepL.Models.DocumentTranslation.Formality;
 using DeepL.Models.OptionsHandling;
+using DeepL.Utilities;
 using DeepL.Utilities.Native;
 using Xunit;
+using ZeroInstall.Model;
 
 namespace OptionsHandling.Tests;
 
@@ -138,5 +143,130 @@ public class OptionsTests : IDisposable
         using var reopened = new Options(path);
         Assert.False(reopened.UseAssistant);
         Assert.Empty(reopened.ScreenCaptureLanguages);
+    }
+
+    [Fact]
+    public void ProxySettings_AreApplyableAndGiveTheirServerString_OnlyWhenOnWithHostAndPortInRange()
+    {
+        using var options = new Options(path);
+        var changes = 0;
+        using var subscription = options.ObserveChange.Subscribe(_ => changes++);
+        options.ProtocolScheme = ProxyProtocolScheme.Https;
+        options.Host = "proxy.local";
+        options.Port = 8080;
+        Assert.False(options.AreSettingsApplyable());
+
+        options.UseProxy = true;
+        Assert.True(options.AreSettingsApplyable());
+        Assert.Equal("https://proxy.local:8080", options.BuildProxyServerString(true));
+        Assert.Equal("proxy.local:8080", new Options(path).BuildProxyServerString(false));
+        Assert.Equal(4, changes);
+
+        options.Port = 65536;
+        Assert.False(options.AreSettingsApplyable());
+        options.Port = -1;
+        Assert.False(options.AreSettingsApplyable());
+        options.Port = 0;
+        options.Host = " ";
+        Assert.False(options.AreSettingsApplyable());
+    }
+
+    [Fact]
+    public void PersistedInput_StoresANewValueOnce()
+    {
+        using (var options = new Options(path))
+        {
+            options.PersistedInput.SsoIdentityProvider = "idp";
+        }
+
+        using var reopened = new Options(path);
+        Assert.Equal("idp", reopened.SsoIdentityProvider);
+        File.Delete(path);
+        reopened.PersistedInput.SsoIdentityProvider = "idp";
+        Assert.False(File.Exists(path));
+    }
+
+    [Fact]
+    public void MigrationEvent_ReachesAnObserverThatSubscribesAfterTheReport()
+    {
+        using var options = new Options(path);
+        var reported = new OptionMigrationEvent(OptionMigrationReason.UnsupportedShortcutResetToDefault);
+        options.ReportMigrationEvent(reported);
+
+        var seen = new List<MigrationEvent>();
+        using var subscription = options.ObserveMigrationEvents.Subscribe(seen.Add);
+
+        Assert.Equal([reported], seen);
+    }
+
+    [Fact]
+    public void Blacklist_AddsOnce_RemovesAndClears()
+    {
+        using var options = new Options(path);
+        Assert.True(options.AddProcessToBlacklist(new ProcessInfo("a")));
+        Assert.False(options.AddProcessToBlacklist(new ProcessInfo("a")));
+        Assert.True(options.AddProcessToBlacklist(new ProcessInfo("b")));
+        Assert.Equal([new ProcessInfo("a"), new ProcessInfo("b")], new Options(path).ProcessBlacklist);
+
+        Assert.True(options.RemoveProcessToBlacklist(new ProcessInfo("a")));
+        Assert.False(options.RemoveProcessToBlacklist(new ProcessInfo("a")));
+        Assert.Equal([new ProcessInfo("b")], options.ProcessBlacklist);
+
+        options.ClearBlacklist();
+        Assert.Empty(options.ProcessBlacklist);
+    }
+
+    [Fact]
+    public void UpdateVersions_AreReadOnce_AndABadStringThrows()
+    {
+        using var options = new Options(path);
+        options.SaveUpdatedVersion(new ImplementationVersion("1.2"), new ImplementationVersion("1.3.0"));
+
+        Assert.Equal((new ImplementationVersion("1.2"), new ImplementationVersion("1.3.0")),
+            new Options(path).GetAndClearUpdatedVersions());
+        Assert.Throws<ArgumentException>(() => new Options(path).GetAndClearUpdatedVersions());
+
+        File.WriteAllText(path, """{ "UpdatedFromVersion": "1.x", "UpdatedToVersion": "2.0" }""");
+        Assert.Throws<ArgumentException>(() => new Options(path).GetAndClearUpdatedVersions());
+    }
+
+    [Fact]
+    public void OlderUpdateVersions_GiveNullForWhatIsMissingOrInvalid()
+    {
+        using var options = new Options(path);
+        IAppConfigurationHandling appConfiguration = options;
+        appConfiguration.SaveUpdatedVersion(new Version(1, 2), new Version(1, 3));
+        Assert.Equal((new Version(1, 2), new Version(1, 3)), appConfiguration.GetAndClearUpdatedVersions());
+        Assert.Equal((null, null), appConfiguration.GetAndClearUpdatedVersions());
+
+        File.WriteAllText(path, """{ "UpdatedFromVersion": "bad", "UpdatedToVersion": "2.0" }""");
+        Assert.Equal((null, new Version(2, 0)), ((IAppConfigurationHandling)new Options(path)).GetAndClearUpdatedVersions());
+    }
+
+    [Fact]
+    public async Task SavedTranslations_BrowserValues_AndVisitedPages_SurviveReopen()
+    {
+        var document = new SavedDocumentTranslation("a.docx", null, "de", DateTimeOffset.UnixEpoch, "a_de.docx",
+            DocTransFormality.Formal, DocumentStatus.Translated, "termbase");
+        using (var options = new Options(path))
+        {
+            await options.SaveDocumentsAsync([document]);
+            options.Save("theme", "dark");
+            options.Save("zoom", "1.5");
+            options.Delete("zoom");
+            options.AddVisitedFeaturesModalPageIdentifer(2);
+            options.AddVisitedFeaturesModalPageIdentifer(2);
+            options.AddVisitedFeaturesModalPageIdentifer(3);
+            options.RemoveVisitedFeaturesModalPageIdentifier(3);
+        }
+
+        using var reopened = new Options(path);
+        Assert.Equivalent(document, Assert.Single(await reopened.LoadSavedDocumentsAsync()));
+        Assert.Equal("dark", reopened.Load("theme"));
+        Assert.Null(reopened.Load("zoom"));
+        Assert.False(reopened.Exists("zoom"));
+        Assert.True(reopened.IsFeaturesModalPageIdentifierVisited(2));
+        Assert.False(reopened.IsFeaturesModalPageIdentifierVisited(3));
+        Assert.Equal("[2]", System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(path))!["VisitedFeaturesModalPageIdentifiers"]!.ToJsonString());
     }
 }
