@@ -25,7 +25,7 @@ namespace DeepL.Models.OptionsHandling
             {
                 return false;
             }
-            else if (handling.Port < 0 || handling.Port > 65535)
+            else if (handling.Port < System.Net.IPEndPoint.MinPort || handling.Port > System.Net.IPEndPoint.MaxPort)
             {
                 return false;
             }
